@@ -78,7 +78,7 @@ namespace StyleResizerMod
                             {
                                 // Read the number from the config field
                                 float newSize = (sizeField != null) ? sizeField.value : 45f;
-                                fontSizeProp.SetValue(comp, newSize);
+                                fontSizeProp.SetValue(comp, Convert.ChangeType(newSize, fontSizeProp.PropertyType));
                             }
                         }
                     }

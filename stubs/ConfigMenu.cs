@@ -1,4 +1,4 @@
-// Stand-in for the config menu mod: a configurator with its root panel and a float field.
+// Stand-in for the config menu mod.
 namespace PluginConfig.API
 {
     public class ConfigPanel

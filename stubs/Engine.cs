@@ -1,4 +1,4 @@
-// Stand-in for the game engine: a scene of named objects and their components.
+// Stand-in for the game engine.
 using System.Reflection;
 
 namespace UnityEngine;
@@ -62,7 +62,7 @@ public class GameObject
         obj.SendMessage("OnDestroy");
     }
 
-    // Through reflection, as the engine does, so that a Harmony patch takes effect
+    // Through reflection, so that a Harmony patch takes effect
     static void Call(Component component, string method) =>
         component.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(component, null);
 }

@@ -1,7 +1,6 @@
-// Stand-in for the game: its style HUD and the text component of the style rank.
+// Stand-in for the game's style HUD and text.
 public class StyleHUD : UnityEngine.MonoBehaviour
 {
-    // The game's own update does nothing here
     void Update()
     {
     }

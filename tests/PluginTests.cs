@@ -11,6 +11,11 @@ public class PluginTests
         public float fontSize => 36;
     }
 
+    class LegacyText : MonoBehaviour
+    {
+        public int fontSize { get; set; }
+    }
+
     static TextMeshProUGUI ShowHud(GameObject canvas)
     {
         Transform parent = canvas.transform;
@@ -37,9 +42,11 @@ public class PluginTests
         loader.AddComponent<Plugin>();
         GameObject canvas = new("StyleCanvas");
         TextMeshProUGUI text = ShowHud(canvas);
+        LegacyText legacy = text.gameObject.AddComponent<LegacyText>();
         Assert.Equal(45f, Plugin.sizeField.value);
         Plugin.sizeField.value = 60;
         Assert.Equal(60f, text.fontSize);
+        Assert.Equal(60, legacy.fontSize);
 
         Frame(canvas, 1f);
         text.fontSize = 36;
