@@ -58,10 +58,7 @@ namespace StyleResizerMod
                 Transform style = canvas.transform.Find("Panel (1)/Panel/Text");
                 if (style != null)
                 {
-                    GameObject textObj = style.gameObject;
-                    Component[] components = textObj.GetComponents<Component>();
-
-                    foreach (Component comp in components)
+                    foreach (Component comp in style.gameObject.GetComponents<Component>())
                     {
                         // Components whose script is missing come back null, so they are skipped.
                         if (comp == null) continue;
